@@ -208,7 +208,7 @@ namespace Microsoft.Phone
                 else if (element is TextBox)
                     screen.WriteLine("[text] " + ((TextBox)element).Text);
                 else if (element is HyperlinkButton)
-                    screen.WriteLine(string.Format("link {0} {1}", ++links, ((HyperlinkButton)element).Content).TrimEnd());
+                    screen.WriteLine("link {0}", ++links);
                 else if (element is ListBox)
                 {
                     var list = (ListBox)element;

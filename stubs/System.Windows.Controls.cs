@@ -101,7 +101,6 @@ namespace System.Windows.Controls
 
     public class HyperlinkButton : ButtonBase
     {
-        public object Content { get; set; }
     }
 }
 

@@ -15,11 +15,6 @@ namespace System.Windows.Navigation
             _frame = frame;
         }
 
-        public bool CanGoBack
-        {
-            get { return _frame.CanGoBack; }
-        }
-
         public bool Navigate(Uri source)
         {
             return _frame.Navigate(source);
