@@ -46,8 +46,9 @@ namespace DarkNote
         private void Application_Launching(object sender, LaunchingEventArgs e)
         {
 
-            // Launching and Activated both load, and Deactivated and Closing both save, so every
-            // entry and exit path passes through the controller.
+            // Launching loads, and so does Activated when the instance was not preserved;
+            // Deactivated and Closing both save, so every entry and exit path passes through the
+            // controller.
             MainController.LoadData();
 
 
@@ -58,7 +59,9 @@ namespace DarkNote
         private void Application_Activated(object sender, ActivatedEventArgs e)
         {
 
-            MainController.LoadData();
+            // A preserved instance still holds its notes, and the note being edited is one of them.
+            if (!e.IsApplicationInstancePreserved)
+                MainController.LoadData();
 
         }
 

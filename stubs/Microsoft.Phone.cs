@@ -119,6 +119,7 @@ namespace Microsoft.Phone.Shell
 
     public class ActivatedEventArgs : EventArgs
     {
+        public bool IsApplicationInstancePreserved { get; internal set; }
     }
 
     public class DeactivatedEventArgs : EventArgs
@@ -155,10 +156,10 @@ namespace Microsoft.Phone.Shell
                 Closing(this, new ClosingEventArgs());
         }
 
-        internal void OnActivated()
+        internal void OnActivated(bool instancePreserved)
         {
             if (Activated != null)
-                Activated(this, new ActivatedEventArgs());
+                Activated(this, new ActivatedEventArgs { IsApplicationInstancePreserved = instancePreserved });
         }
 
         internal void OnDeactivated()

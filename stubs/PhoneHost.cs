@@ -120,7 +120,7 @@ namespace Microsoft.Phone
                     Guard(() =>
                               {
                                   PhoneApplicationService.Current.OnDeactivated();
-                                  PhoneApplicationService.Current.OnActivated();
+                                  PhoneApplicationService.Current.OnActivated(true);
                               });
                     break;
                 default:

@@ -54,14 +54,14 @@ namespace DarkNote.Model
         }
 
         /// <summary>
-        /// The list binds to this property. It returns WhiteBrush whatever the theme, and DarkBrush
-        /// is not read here. Setting WhiteBrush raises only "WhiteBrush", not "Brush".
+        /// The list binds to this property. It returns WhiteBrush in the light theme and DarkBrush
+        /// in the dark one. Setting either brush raises only its own name, not "Brush".
         /// </summary>
         public Brush Brush
         {
             get
             {
-                return WhiteBrush;
+                return App.IsWhiteBackground ? WhiteBrush : DarkBrush;
             }
         }
 

@@ -73,7 +73,7 @@ namespace DarkNote.ViewModel
             // The edited values are copied back onto the original object, so lists already holding
             // it see the change.
             SelectedNote.Update(Note);
-            SelectedNote.Date = DateTime.Now; //Activity
+            Note.Date = SelectedNote.Date = DateTime.Now; //Activity
             // A note not yet in the list is new; the copy is added, not the original.
             if (!Notes.Contains(SelectedNote))
             {

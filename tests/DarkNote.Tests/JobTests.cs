@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading;
+using DarkNote.Controller;
 using DarkNote.Converters;
 using DarkNote.Resources;
 using Xunit;
@@ -51,6 +52,11 @@ namespace DarkNote.Tests
             Assert.Equal("Changed", note.Message);
             Assert.Same(Controller.Categories[0], note.Category);
             Assert.True(note.Date > new DateTime(2000, 1, 1));
+
+            // Leaving the app and coming back to the same instance keeps the note being edited.
+            Do("tap 1", "type Switched", "switch", "button 1");
+            Assert.Same(note, Assert.Single(Controller.Notes));
+            Assert.Equal("Switched", note.Message);
         }
 
         [Fact]
@@ -139,6 +145,9 @@ namespace DarkNote.Tests
             var kept = Assert.Single(Controller.Notes);
             Assert.Equal("Buy milk", kept.Message);
             Assert.Same(Controller.Categories[1], kept.Category);
+            var stored = new MainController();
+            Assert.True(stored.LoadStorageData());
+            Assert.Equal("Buy milk", Assert.Single(stored.Notes).Message);
         }
     }
 }
