@@ -42,9 +42,7 @@ namespace DarkNote.Controller
             set
             {
                 _notes = value;
-                // The event is raised with the StorageFileName value, "Notes", which matches the
-                // property name.
-                NotifyPropertyChanged(StorageFileName);
+                NotifyPropertyChanged("Notes");
             }
         }
 
